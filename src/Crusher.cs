@@ -37,6 +37,7 @@ public class Crusher : MonoBehaviour {
 			bool a = moveTo (startPosition, endPosition);
 			if (a == true) {
 				state = State.wait;
+				rigidbody2D.velocity = new Vector2 ();
 			}
 		}
 	}
