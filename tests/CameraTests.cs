@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 16 to 18: the camera, tagged MainCamera, and what follows it.
+// The camera, tagged MainCamera, and what follows it.
 public class CameraTests {
 	GameObject camera;
 	public CameraTests() {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 to 15: hazards and moving objects, in level 5 with gravity off (gravityStart 4).
+// Hazards and moving objects, in level 5 with gravity off (gravityStart 4).
 public class HazardTests {
 	public HazardTests() {
 		Host.reset (5);

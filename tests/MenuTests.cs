@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 19 to 24: the menus and the saved progress, from level 5.
+// The menus and the saved progress, from level 5.
 public class MenuTests {
 	public MenuTests() {
 		Host.reset (5);

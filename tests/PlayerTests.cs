@@ -4,7 +4,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Jobs 1 to 8: the player's controller and the door, in level 5.
+// The player's controller and the door, in level 5.
 // The controller reads input in Update, after the physics step of its frame, so a test feeds the
 // input one frame ahead of the step that it reads.
 public class PlayerTests {
