@@ -1,23 +1,23 @@
 using UnityEngine;
 
 public class Parallax : MonoBehaviour {
-	GameObject p;
-	Vector2 parentLast;
+	GameObject mainCamera;
+	Vector2 cameraLast;
 	// Use this for initialization
 	void Start () {
-		p = GameObject.FindGameObjectWithTag ("MainCamera");
-		parentLast = p.transform.position;
-		Debug.Log (p);
+		mainCamera = GameObject.FindGameObjectWithTag ("MainCamera");
+		cameraLast = mainCamera.transform.position;
+		Debug.Log (mainCamera);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		Vector2 pPosition = p.transform.position;
-		Vector2 change = pPosition - parentLast;
+		Vector2 cameraPosition = mainCamera.transform.position;
+		Vector2 change = cameraPosition - cameraLast;
 		// Background moves 80% of the camera's motion, so it seems farther away.
-		Vector2 move = new Vector3 (change.x * (float).8, change.y * (float).8);
-		transform.position = new Vector3 (transform.position.x + move.x, transform.position.y + move.y, (float)2);
-		parentLast = pPosition;
+		Vector2 move = new Vector2 (change.x * .8f, change.y * .8f);
+		transform.position = new Vector3 (transform.position.x + move.x, transform.position.y + move.y, 2);
+		cameraLast = cameraPosition;
 	}
 
 }
