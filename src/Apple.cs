@@ -7,14 +7,14 @@ public class Apple : MonoBehaviour {
 	private Vector2 realCornerA;
 	private Vector2 realCornerB;
 	public bool redDoor;
-	readonly float distTillNextFrame = 0.02f;
+	readonly float timeTillNextFrame = 0.02f;
 	GameObject player;
 	// Use this for initialization
 	void Start () {
 		player = GameObject.FindGameObjectWithTag ("Player");
-		Vector2 parent = transform.position;
-		realCornerA = cornerA + parent;
-		realCornerB = cornerB + parent;
+		Vector2 position = transform.position;
+		realCornerA = cornerA + position;
+		realCornerB = cornerB + position;
 	}
 	
 	// Update is called once per frame
@@ -27,18 +27,13 @@ public class Apple : MonoBehaviour {
 		}
 	}
 	void FixedUpdate () {
-		Vector2 sPosition = rigidbody2D.velocity;
-		sPosition *= distTillNextFrame;
-		float dist = (float)System.Math.Sqrt (sPosition.x * sPosition.x + sPosition.y * sPosition.y);
-		bool dead = false;
+		Vector2 step = rigidbody2D.velocity;
+		step *= timeTillNextFrame;
+		float dist = (float)System.Math.Sqrt (step.x * step.x + step.y * step.y);
 		if (redDoor) {
 			// Casts ahead by the distance covered in one 0.02 s step at the current velocity; a
 			// hit on layer 8 restarts the level.
-			if (Physics2D.Raycast (transform.position, sPosition, dist, 1 << 8)) {
-				dead = true;
-			}
-			
-			if (dead) {
+			if (Physics2D.Raycast (transform.position, step, dist, 1 << 8)) {
 				Application.LoadLevel(Application.loadedLevel);
 			}
 		}
