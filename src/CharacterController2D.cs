@@ -214,7 +214,7 @@ public class CharacterController2D : MonoBehaviour {
 			Vector2 platformV = movingPlatform.rigidbody2D.velocity;
 			Vector2 g = Physics2D.gravity;
 			// Carries only platform motion that points along gravity, pressing into the surface;
-			// while jumping only motion away from it is kept so jumping off is not blocked.
+			// while jumping none of it is kept so jumping off is not blocked.
 			if (g.x < 0) {
 				platformV.x = Math.Min(0, platformV.x);
 				if (jump) {
@@ -273,15 +273,15 @@ public class CharacterController2D : MonoBehaviour {
 			Vector2 gravity = Physics2D.gravity;
 			// The force is 27 times gravity against it, e.g. gravity (0, -30) gives (0, 810),
 			// added for every step the button is held while in contact.
-			Vector2 jump = new Vector2 (-gravity.x * 27, -gravity.y * 27);
+			Vector2 jumpForce = new Vector2 (-gravity.x * 27, -gravity.y * 27);
 			// Velocity along the jump axis is zeroed so a fall does not weaken the jump.
-			if (!close (jump.x, 0)) {
+			if (!close (jumpForce.x, 0)) {
 				v = new Vector2 (0, v.y);
 			}
-			if (!close (jump.y, 0)) {
+			if (!close (jumpForce.y, 0)) {
 				v = new Vector2 (v.x, 0);
 			}
-			rb.AddForce (jump, ForceMode2D.Force);
+			rb.AddForce (jumpForce, ForceMode2D.Force);
 		}
 	}
 	public bool close(float x, float x2) {
