@@ -34,8 +34,7 @@ public class Crusher : MonoBehaviour {
 				state = State.back;
 			}
 		} else if (state == State.back) {
-			bool a = moveTo (startPosition, endPosition);
-			if (a == true) {
+			if (moveTo (startPosition, endPosition)) {
 				state = State.wait;
 				rigidbody2D.velocity = new Vector2 ();
 			}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SaveQuitFuncs : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		Canvas c = gameObject.GetComponent <Canvas> ();
+	
 	}
 	
 	// Update is called once per frame
