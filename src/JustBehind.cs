@@ -15,12 +15,12 @@ public class JustBehind : MonoBehaviour {
 	void Update () {
 		if (location == 0) {
 			// Mode 0 creeps down but never lower than distance above the player.
-			if ((transform.position).y + distance > player.transform.position.y) {
+			if (transform.position.y + distance > player.transform.position.y) {
 				transform.position = new Vector3(transform.position.x, Math.Min(transform.position.y - creep *Time.deltaTime, player.transform.position.y + distance), transform.position.z);
 			}
 		}
 		if (location == 1) {
-			if ((transform.position).x - distance < player.transform.position.x) {
+			if (transform.position.x - distance < player.transform.position.x) {
 				transform.position = new Vector3(Math.Min(transform.position.x - creep * Time.deltaTime, player.transform.position.x + distance), transform.position.y, transform.position.z);
 			}
 		}
